@@ -1,0 +1,30 @@
+using UnityEngine;
+
+/// <summary>
+/// Subclasses set _isError and decide keepWaiting; Dispose here does nothing.
+/// </summary>
+internal abstract class BaseDownloader : CustomYieldInstruction
+    {
+        protected bool _isError;
+
+        protected BaseDownloader()
+        {
+
+        }
+
+        public bool isError
+        {
+            
+            get
+            {
+                return _isError;
+            }
+        }
+        
+
+        public virtual void Dispose()
+        {
+
+        }
+
+    }
