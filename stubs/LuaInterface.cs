@@ -139,8 +139,9 @@ return ERR, wrap, begin";
 
         public void Dispose()
         {
+            IntPtr handle = _lua.Handle;
             _lua.Dispose();
-            states.Remove(_lua.Handle);
+            states.Remove(handle);
             _functions.Clear();
         }
 

@@ -71,11 +71,11 @@ namespace UnityEngine
 
     public static class Time
     {
-        static readonly DateTime started = Process.GetCurrentProcess().StartTime;
+        static readonly DateTime started = Process.GetCurrentProcess().StartTime.ToUniversalTime();
 
         public static float realtimeSinceStartup
         {
-            get { return (float)(DateTime.Now - started).TotalSeconds; }
+            get { return (float)(DateTime.UtcNow - started).TotalSeconds; }
         }
     }
 
