@@ -168,13 +168,25 @@ namespace UnityEngine
             return "L" + ClassName(type).Replace('.', '/') + ";";
         }
 
+        /// <summary>
+        /// A method's JNI descriptor, such as "(Ljava/lang/Object;)Ljava/lang/Object;".
+        /// </summary>
+        internal static string Signature(System.Collections.Generic.IEnumerable<Type> parameters, Type returns)
+        {
+            return "(" + string.Concat(parameters.Select(Signature)) + ")" + Signature(returns);
+        }
+
         static AndroidJavaException NoSuchMethod(string className, string name, object[] args, Type returns)
         {
-            string parameters = string.Concat(args.Select(a => a == null ? "Ljava/lang/Object;"
-                : Signature(a is AndroidJavaObject wrapped ? wrapped._class : a.GetType())));
-            string result = returns == typeof(AndroidJavaObject) ? "Ljava/lang/Object;" : Signature(returns);
+            return NoSuchMethod(className, name, Signature(args.Select(a => a == null ? typeof(object)
+                : a is AndroidJavaObject wrapped ? wrapped._class : a.GetType()),
+                returns == typeof(AndroidJavaObject) ? typeof(object) : returns));
+        }
+
+        internal static AndroidJavaException NoSuchMethod(string className, string name, string signature)
+        {
             return new AndroidJavaException("java.lang.NoSuchMethodError: no method with name='" + name
-                + "' signature='(" + parameters + ")" + result + "' in class " + className);
+                + "' signature='" + signature + "' in class " + className);
         }
 
         static string Show(object value)
@@ -208,10 +220,8 @@ namespace UnityEngine
         {
             Type type = (Type)GCHandle.FromIntPtr(javaClass).Target;
             MethodInfo method = type.GetMethods(BindingFlags.Public | BindingFlags.Instance).FirstOrDefault(m => m.Name == methodName
-                && "(" + string.Concat(m.GetParameters().Select(p => AndroidJavaObject.Signature(p.ParameterType))) + ")"
-                    + AndroidJavaObject.Signature(m.ReturnType) == signature)
-                ?? throw new AndroidJavaException("java.lang.NoSuchMethodError: no method with name='" + methodName
-                    + "' signature='" + signature + "' in class " + AndroidJavaObject.ClassName(type));
+                && AndroidJavaObject.Signature(m.GetParameters().Select(p => p.ParameterType), m.ReturnType) == signature)
+                ?? throw AndroidJavaObject.NoSuchMethod(AndroidJavaObject.ClassName(type), methodName, signature);
             return GCHandle.ToIntPtr(GCHandle.Alloc(method));
         }
 
