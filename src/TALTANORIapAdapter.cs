@@ -59,7 +59,10 @@ public class TALTANORIapAdapter
 
     public void queryProductsInfo(string[] skus)
     {
-        AndroidHelper.getIapManagerAndroidObject().Call(_methodQueryProductsInfo, new object[] { javaArrayFromCS(skus) });
+        using (AndroidJavaObject skuArray = javaArrayFromCS(skus))
+        {
+            AndroidHelper.getIapManagerAndroidObject().Call(_methodQueryProductsInfo, new object[] { skuArray });
+        }
     }
 
     public void subscription(string sku, string skuType)
@@ -69,25 +72,35 @@ public class TALTANORIapAdapter
 
     public void querySuscriptionInfo(string[] skuPrefixs)
     {
-        AndroidHelper.getIapManagerAndroidObject().Call(_methodQuerySubscriptionInfo, new object[] { javaArrayFromCS(skuPrefixs) });
+        using (AndroidJavaObject prefixArray = javaArrayFromCS(skuPrefixs))
+        {
+            AndroidHelper.getIapManagerAndroidObject().Call(_methodQuerySubscriptionInfo, new object[] { prefixArray });
+        }
     }
 
 
     /// <summary>
     /// Converts a C# string array into a Java String[] by way of java.lang.reflect.Array. A null
-    /// array throws, and an empty one gives a zero-length Java array.
+    /// array throws, and an empty one gives a zero-length Java array. The caller disposes the result.
     /// </summary>
     private AndroidJavaObject javaArrayFromCS(string[] values)
     {
-        AndroidJavaClass arrayClass = new AndroidJavaClass("java.lang.reflect.Array");
-        // The component type is the java.lang.String class, so the native side receives String[]
-        // and not Object[].
-        AndroidJavaObject arrayObject = arrayClass.CallStatic<AndroidJavaObject>("newInstance", new object[] { new AndroidJavaClass("java.lang.String"), values.Length });
-        for (int i = 0; i < values.Length; ++i)
+        using (AndroidJavaClass arrayClass = new AndroidJavaClass("java.lang.reflect.Array"))
+        using (AndroidJavaClass stringClass = new AndroidJavaClass("java.lang.String"))
         {
-            arrayClass.CallStatic("set", new object[] { arrayObject, i, new AndroidJavaObject("java.lang.String", values[i]) });
+            // The component type is the java.lang.String class, so the native side receives String[]
+            // and not Object[].
+            AndroidJavaObject arrayObject = arrayClass.CallStatic<AndroidJavaObject>("newInstance", new object[] { stringClass, values.Length });
+            for (int i = 0; i < values.Length; ++i)
+            {
+                // The array keeps its own reference to each element, so its wrapper goes right after set.
+                using (AndroidJavaObject element = new AndroidJavaObject("java.lang.String", values[i]))
+                {
+                    arrayClass.CallStatic("set", new object[] { arrayObject, i, element });
+                }
+            }
+            return arrayObject;
         }
-        return arrayObject;
     }
 
 }
