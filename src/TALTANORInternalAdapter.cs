@@ -120,8 +120,7 @@ public class TALTANORInternalAdapter {
 	/// The native side may return null, and saveImageToAlbum checks for that.
 	/// </summary>
 	public string getSdcardPath() {
-        string path = AndroidHelper.getInternalAndroidObject().Call<string>(_methodGetSdPath);        
-        return path;
+        return AndroidHelper.getInternalAndroidObject().Call<string>(_methodGetSdPath);
     }
 
 	/// <summary>
@@ -254,8 +253,7 @@ public class TALTANORInternalAdapter {
     /// </summary>
     public bool isAccountAvailable()
     {
-        bool bAvailable = AndroidHelper.getInternalAndroidObject().Call<bool>(_methodIsAccountLoggedin);
-        return bAvailable;
+        return AndroidHelper.getInternalAndroidObject().Call<bool>(_methodIsAccountLoggedin);
     }
 
     public string getUserData()
@@ -292,14 +290,12 @@ public class TALTANORInternalAdapter {
 
     public int getFreeSpace()
     {
-        int free = AndroidHelper.getInternalAndroidObject().Call<int>(_methodGetFreeSpace);
-        return free;
+        return AndroidHelper.getInternalAndroidObject().Call<int>(_methodGetFreeSpace);
     }
 
     public bool isDebug()
     {
-        bool bDebug = AndroidHelper.getInternalAndroidObject().Call<bool>(_methodIsDebug);
-        return bDebug;
+        return AndroidHelper.getInternalAndroidObject().Call<bool>(_methodIsDebug);
     }
 
     public void enableNotification()
@@ -313,13 +309,11 @@ public class TALTANORInternalAdapter {
 
     public bool isSysNotificationEnable()
     {
-        bool status = AndroidHelper.getInternalAndroidObject().Call<bool>(_methodIsSystemNotificationAvailable);
-        return status;
+        return AndroidHelper.getInternalAndroidObject().Call<bool>(_methodIsSystemNotificationAvailable);
     }
     public bool getUserNotificationStatus()
     {
-        bool status = AndroidHelper.getInternalAndroidObject().Call<bool>(_methodGetUserNotificationStatus);
-        return status;
+        return AndroidHelper.getInternalAndroidObject().Call<bool>(_methodGetUserNotificationStatus);
     }
     public void goNotificationSetting()
     {
