@@ -109,9 +109,9 @@ public class AdsManagerScriptWrap
 			// The object plus the two integer coordinates.
 			ToLua.CheckArgsCount(L, 3);
 			AdsManagerScript obj = (AdsManagerScript)ToLua.CheckObject<AdsManagerScript>(L, 1);
-			int a1 = (int)LuaDLL.luaL_checknumber(L, 2);
-			int a2 = (int)LuaDLL.luaL_checknumber(L, 3);
-			obj.SetPosition(a1, a2);
+			int x = (int)LuaDLL.luaL_checknumber(L, 2);
+			int y = (int)LuaDLL.luaL_checknumber(L, 3);
+			obj.SetPosition(x, y);
 			return 0;
 		}
 		catch (Exception e)
