@@ -9,8 +9,8 @@ public class UnityEngine_UI_ScrollRect_ScrollRectEventWrap
     {
         // Registers the UnityEvent<Vector2> base type so scripts inherit its members.
         L.BeginClass(typeof(UnityEngine.UI.ScrollRect.ScrollRectEvent), typeof(UnityEngine.Events.UnityEvent<UnityEngine.Vector2>), null);
-        L.RegFunction("New", new LuaInterface.LuaCSFunction(_CreateUnityEngine_UI_ScrollRect_ScrollRectEvent));
-        L.RegFunction("__tostring", new LuaInterface.LuaCSFunction(LuaInterface.ToLua.op_ToString));
+        L.RegFunction("New", _CreateUnityEngine_UI_ScrollRect_ScrollRectEvent);
+        L.RegFunction("__tostring", LuaInterface.ToLua.op_ToString);
         L.EndClass();
     }
 
